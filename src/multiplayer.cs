@@ -84,7 +84,7 @@ static Action<bool> na;
         // listener object handed to the room.
         sInstance = new multiplayer();
         // Asks for exactly one opponent (min 1, max 1) with variant 0.
-        PlayGamesPlatform.Instance.RealTime.CreateQuickGame(2, 2, 0, sInstance);
+        PlayGamesPlatform.Instance.RealTime.CreateQuickGame(1, 1, 0, sInstance);
         
     }
     public static void CreateWithInvitationScreen()
