@@ -89,10 +89,15 @@ static Action<bool> na;
     }
     public static void CreateWithInvitationScreen()
     {
-        // This local shadows the static field na, which stays unassigned. The room is created
-        // whatever the value of success.
+        // This local shadows the static field na, which stays unassigned.
         Action<bool> na = success =>
         {
+            // Without a signed-in player no room can be made, so the menu shows again.
+            if (!success)
+            {
+                UIManagerMenu.Instance.multiplayerkontrol();
+                return;
+            }
             sInstance = new multiplayer();
             // Opponent count and variant match CreateQuickGame, so both entry points can end up in
             // the same automatch pool.

@@ -137,11 +137,13 @@ namespace UnityEngine
     public static class Social
     {
         public static ILocalUser localUser { get; } = new SignedInUser();
+        // Set by a test for a player who cancels or fails sign-in.
+        public static bool signInRefused;
 
-        // Sign-in stand-in: there is no account service here, so every sign-in succeeds.
+        // Sign-in stand-in: there is no account service here, so a sign-in succeeds unless refused.
         class SignedInUser : ILocalUser
         {
-            public void Authenticate(Action<bool> callback) { callback(true); }
+            public void Authenticate(Action<bool> callback) { callback(!signInRefused); }
         }
     }
 }

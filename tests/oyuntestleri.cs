@@ -135,6 +135,23 @@ public class oyuntestleri
     }
 
     [Fact]
+    public void davet_ekraninda_giris_olmazsa_oda_istenmez_ve_menu_doner()
+    {
+        sahne s = kur("2");
+        Social.signInRefused = true;
+        try
+        {
+            komutlar(s, "invite");
+        }
+        finally
+        {
+            Social.signInRefused = false;
+        }
+        Assert.Null(oda.listener);
+        Assert.True(s.menu.activeSelf);
+    }
+
+    [Fact]
     public void bekleme_odasi_bir_kez_acilir_ve_oda_baglaninca_yaris_baslar()
     {
         sahne s = kur("2");
