@@ -17,6 +17,7 @@ public class oyuntestleri
     static sahne kur(string kayitlimod = null)
     {
         PlayerPrefs.DeleteAll();
+        Social.signInRefused = false;
         foreach (Type t in new[] { typeof(multiplayer), typeof(PlayGamesPlatform), typeof(QualitySettings), typeof(Input) })
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
@@ -139,14 +140,7 @@ public class oyuntestleri
     {
         sahne s = kur("2");
         Social.signInRefused = true;
-        try
-        {
-            komutlar(s, "invite");
-        }
-        finally
-        {
-            Social.signInRefused = false;
-        }
+        komutlar(s, "invite");
         Assert.Null(oda.listener);
         Assert.True(s.menu.activeSelf);
     }
