@@ -42,7 +42,7 @@ string gercekhangirenk;
 
 static byte[] bArray;
 int kacinciarti;
-static Action<bool> na;
+static Action<bool> girisbitince;
 
 
     // Use this for initialization
@@ -89,8 +89,8 @@ static Action<bool> na;
     }
     public static void CreateWithInvitationScreen()
     {
-        // This local shadows the static field na, which stays unassigned.
-        Action<bool> na = success =>
+        // This local shadows the static field girisbitince, which stays unassigned.
+        Action<bool> girisbitince = success =>
         {
             // Without a signed-in player no room can be made, so the menu shows again.
             if (!success)
@@ -104,7 +104,7 @@ static Action<bool> na;
             PlayGamesPlatform.Instance.RealTime.CreateQuickGame(1, 1, 0, sInstance);
         };
 
-        Social.localUser.Authenticate(na);
+        Social.localUser.Authenticate(girisbitince);
     }
 
 
