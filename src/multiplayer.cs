@@ -207,7 +207,7 @@ static Action<bool> girisbitince;
 
         // Encoding.Default depends on the platform, so both players must decode with the same
         // encoding as the sender.
-        gelenmesaj = Encoding.Default.GetString(data).ToString();
+        gelenmesaj = Encoding.Default.GetString(data);
 
         // Fields are split on "c"; this works only because the fields are numbers whose text has
         // no "c". Empty pieces are dropped, so an empty field moves later fields one place down.
