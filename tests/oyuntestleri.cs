@@ -45,7 +45,7 @@ public class oyuntestleri
         Assert.Equal(0f, s.araba.transform.position.x, 3);
         Assert.Equal(12.067f, s.araba.transform.position.z, 3);
         komutlar(s, "down gaz", "frames 600");
-        Assert.Equal(20f, s.arabascript.hiz);
+        Assert.Equal(s.arabascript.maksimumhiz, s.arabascript.hiz);
     }
 
     [Fact]
@@ -80,7 +80,7 @@ public class oyuntestleri
         komutlar(s, "down gaz", "frames 600", "down nos", "frames 30", "up nos", "frames 30");
         Assert.Equal(28f, s.arabascript.hiz, 3);
         komutlar(s, "down nos", "frames 60");
-        Assert.Equal(30f, s.arabascript.hiz);
+        Assert.Equal(s.arabascript.noshiz, s.arabascript.hiz);
     }
 
     [Fact]
